@@ -96,6 +96,8 @@ namespace CaldeTra
 
             //Manifestに、リストをセットします
             AddInManifest.AddInApplications.Add(addinApp);
+            AddInManifest.AddInCommands.Add(new RevitAddInCommand(myDllFile.FullName, Guid.NewGuid(), Resources.CLASSNAME_TEST1, Resources.VENDERID) { Text = Resources.TEXT_TEST1, Description = Resources.TEST1_DESCRIPTION });
+            AddInManifest.AddInCommands.Add(new RevitAddInCommand(myDllFile.FullName, Guid.NewGuid(), Resources.CLASSNAME_TEST2, Resources.VENDERID) { Text = Resources.TEXT_TEST2, Description = Resources.TEST2_DESCRIPTION });
 
 
             //対象バージョンのRevitに対して
