@@ -20,9 +20,8 @@ namespace SelraDor.ExcelIO
         {
             try
             {
-                // Guid is Excel
-                m_App = (Excel.Application)Activator.CreateInstance(
-                        Type.GetTypeFromCLSID(new Guid("00024500-0000-0000-C000-000000000046")));
+                // Excel.Application is the class that Excel's CLSID names; no COM lookup is needed
+                m_App = new Excel.Application();
                 // Excel is visible
                 m_App.Application.Visible = true;
             }
@@ -51,9 +50,9 @@ namespace SelraDor.ExcelIO
             }
             finally
             {
-                // Runs even when Quit throws, so the COM reference is always released and m_App is
+                // Runs even when Quit throws, so the COM reference (if any) is released and m_App is
                 // reset for the next StartExcel.
-                Marshal.ReleaseComObject(m_App); // free excel from memory
+                ReleaseComObject(m_App); // free excel from memory
                 m_App = null; // Excel address is empty
             }
         }
@@ -138,9 +137,17 @@ namespace SelraDor.ExcelIO
             finally
             {
                 // Released even if Close fails, so m_Book never points at a closed book.
-                Marshal.ReleaseComObject(m_Book); // free
+                ReleaseComObject(m_Book); // free
                 m_Book = null; // empty address
             }
+        }
+
+        /// <summary>
+        /// Releases a COM object; null and other objects are left to the garbage collector.
+        /// </summary>
+        protected static void ReleaseComObject(object obj)
+        {
+            if (obj != null && Marshal.IsComObject(obj)) { Marshal.ReleaseComObject(obj); }
         }
 
         protected int GetSheetIndex(string sheetName)
@@ -212,7 +219,7 @@ namespace SelraDor.ExcelIO
         /// <param name="objSheet">target Sheet</param>
         /// <param name="targetRow">check Row</param>
         /// <returns>Last Column Index Number</returns>
-        public static long GetLastCol(Excel.Worksheet objSheet, long targetRow)
+        public static long GetLastCol(Excel.Worksheet objSheet, long targetRow = 0)
         {
             long LastCol = 0;
             try
@@ -250,7 +257,7 @@ namespace SelraDor.ExcelIO
         /// <param name="objSheet">target Sheet</param>
         /// <param name="targetCol">check Col</param>
         /// <returns>Last Row Index Number</returns>
-        public static long GetLastRow(Excel.Worksheet objSheet, long targetCol)
+        public static long GetLastRow(Excel.Worksheet objSheet, long targetCol = 0)
         {
             long LastRow = 0;
             try

@@ -137,7 +137,7 @@ namespace SelraDor.ExcelIO
             }
             finally
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(adjSheet);
+                ReleaseComObject(adjSheet);
             }
         }
 
@@ -179,7 +179,7 @@ namespace SelraDor.ExcelIO
             }
             finally
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(adjSheet);
+                ReleaseComObject(adjSheet);
             }
         }
 

@@ -102,7 +102,7 @@ namespace SelraDor.ExcelIO
             }
             finally
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject( objSheet );
+                ReleaseComObject( objSheet );
             }
         }
 
@@ -151,13 +151,12 @@ namespace SelraDor.ExcelIO
             }
             finally
             {
-                // The sheet is released even when the lookup failed and objSheet is still null,
-                // unlike objRange below which is checked first.
-                System.Runtime.InteropServices.Marshal.ReleaseComObject( objSheet );
+                // ReleaseComObject skips null, so a failed lookup leaves nothing to release.
+                ReleaseComObject( objSheet );
 
                 if ( objRange != null )
                 {
-                    System.Runtime.InteropServices.Marshal.ReleaseComObject( objRange );
+                    ReleaseComObject( objRange );
                 }
             }
         }
