@@ -118,5 +118,27 @@ namespace SelraDor.Tests
             Assert.Equal("タイルカーペット", Model.Value(Model.Room(document, 1), "床仕上げ"));
             Assert.Equal("", Model.Value(Model.Room(document, 2), "床仕上げ"));
         }
+
+        [Fact]
+        public void AssociationLinksAndUnlinksRoomsAsTheDialogDoes()
+        {
+            Document document = Model.Create("1FL|101|事務室|||", "1FL|102|廊下|||", "2FL|201|休憩室|||");
+            Finsched finsched = Finsched.CreateDebugData();
+            var rooms = new RoomsData(document);
+            rooms.CreateMatchingList(finsched);
+            Assert.False(rooms.SucceedMatching());
+
+            // Add: the unlinked room to the row of 2FL 会議室; Remove: the link of 1FL 廊下.
+            FsInternal meetingRoom = finsched.FsInternals[3];
+            Assert.True(rooms.UpdateRoomFinshed("3", meetingRoom, finsched.FsProperties));
+            Assert.True(rooms.ClearRoomFinished("2"));
+            Assert.Equal(5, finsched.FsProperties.Count);
+
+            Assert.True(rooms.UpdateRooms());
+            Assert.Equal("タイルカーペット", Model.Value(Model.Room(document, 1), "床仕上げ"));
+            Assert.Equal("", Model.Value(Model.Room(document, 2), "床仕上げ"));
+            Assert.Equal("クロス貼", Model.Value(Model.Room(document, 3), "壁仕上げ"));
+            Assert.Equal("休憩室", Model.Value(Model.Room(document, 3), "名前"));
+        }
     }
 }

@@ -80,7 +80,8 @@ namespace SelraDor.Command
             try
             {
                 var reader = new ExcelReader();
-                reader.Read(strFilePath, ref finsched);
+                // Read shows its own error and returns false
+                if (!reader.Read(strFilePath, ref finsched)) return Result.Failed;
             }
             catch (Exception ex)
             {
@@ -124,7 +125,8 @@ namespace SelraDor.Command
                 Selection sel = commandData.Application.ActiveUIDocument.Selection;
                 // Show is modeless, so Execute returns Succeeded before the user finishes linking.
                 // Any writes after that happen outside this command's call.
-                m_frm.Show(_hWndRevit);
+                // Without a main window handle (Mono gives 0) the form is shown without an owner.
+                if (_hWndRevit.Handle == IntPtr.Zero) m_frm.Show(); else m_frm.Show(_hWndRevit);
             }
             catch (Exception ex)
             {

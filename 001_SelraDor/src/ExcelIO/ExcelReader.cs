@@ -44,7 +44,7 @@ namespace SelraDor.ExcelIO
 
                     string sheetName = "";
                     int indexOfsheet;
-                    indexOfsheet = CreateSheet(Resources.EXCEL_SHEETNAME_PROPERTY, false, ref sheetName);
+                    indexOfsheet = GetSheetIndex(Resources.EXCEL_SHEETNAME_PROPERTY);
                     if (indexOfsheet <= 0)
                     {
                         MessageBox.Show(Resources.EXCEL_SHEETNAME_PROPERTY + Resources.ERROR_MSG_NOTFOUND,
@@ -58,7 +58,7 @@ namespace SelraDor.ExcelIO
                     ReadProperty(indexOfsheet, 1, 1, ref fsProperty);
                     readData.FsProperties = fsProperty;
 
-                    indexOfsheet = CreateSheet(Resources.EXCEL_SHEETNAME_INTERNAL, false, ref sheetName);
+                    indexOfsheet = GetSheetIndex(Resources.EXCEL_SHEETNAME_INTERNAL);
                     if (indexOfsheet <= 0)
                     {
                         MessageBox.Show(Resources.EXCEL_SHEETNAME_INTERNAL + Resources.ERROR_MSG_NOTFOUND,

@@ -312,9 +312,9 @@ namespace SelraDor.RoomData
                 string roomId = roomFinsched.RoomElm.Id.ToString();
                 if (roomId.CompareTo(elemId) == 0)
                 {
-                    // This empties the list that is shared with whoever assigned it, for example
-                    // through UpdateRoomFinshed. It also fails if FsPropertys is null.
-                    roomFinsched.FsPropertys.Clear();
+                    // The list may be the schedule's own FsProperties, shared by other rooms, so
+                    // this room gets an empty list of its own instead of clearing it.
+                    roomFinsched.FsPropertys = new List<FsProperty>();
                     roomFinsched.FsInternal = null;
                     return true;
                 }
