@@ -1,5 +1,5 @@
 // Stand-in for Revit's add-in utility (RevitAddInUtility.dll), which is not on these machines:
-// the add-in manifest, written as XML.
+// the add-in manifest, written and read as XML.
 using System;
 using System.Collections.Generic;
 using System.Xml.Linq;
@@ -25,6 +25,35 @@ namespace Autodesk.RevitAddIns
                     new XElement("Text", cmd.Text), new XElement("Description", cmd.Description)));
             }
             new XDocument(root).Save(path);
+        }
+    }
+
+    public static class AddInManifestUtility
+    {
+        public static RevitAddInManifest GetRevitAddInManifest(string path)
+        {
+            var manifest = new RevitAddInManifest();
+            foreach (XElement addIn in XDocument.Load(path).Root.Elements("AddIn"))
+            {
+                string assembly = (string)addIn.Element("Assembly");
+                Guid addInId = Guid.Parse((string)addIn.Element("AddInId"));
+                string fullClassName = (string)addIn.Element("FullClassName");
+                string vendorId = (string)addIn.Element("VendorId");
+                if ((string)addIn.Attribute("Type") == "Application")
+                {
+                    manifest.AddInApplications.Add(new RevitAddInApplication(
+                        (string)addIn.Element("Name"), assembly, addInId, fullClassName, vendorId));
+                }
+                else
+                {
+                    manifest.AddInCommands.Add(new RevitAddInCommand(assembly, addInId, fullClassName, vendorId)
+                    {
+                        Text = (string)addIn.Element("Text"),
+                        Description = (string)addIn.Element("Description")
+                    });
+                }
+            }
+            return manifest;
         }
     }
 
