@@ -42,7 +42,6 @@ namespace SelraDor.ExcelIO
                 {
                     StartWorkBook(filePath);
 
-                    string sheetName = "";
                     int indexOfsheet;
                     indexOfsheet = GetSheetIndex(Resources.EXCEL_SHEETNAME_PROPERTY);
                     if (indexOfsheet <= 0)
