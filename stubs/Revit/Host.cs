@@ -182,17 +182,10 @@ namespace RevitHost
         // The document's selection is the grid's selection, both ways.
         private void SelectRowsOfSelection()
         {
-            if (m_Syncing)
+            if (!m_Syncing)
             {
-                return;
+                SelectRows(Selection);
             }
-            m_Syncing = true;
-            var ids = new HashSet<int>(Selection.Cast<Element>().Select(e => e.Id.IntegerValue));
-            foreach (DataGridViewRow row in m_Grid.Rows)
-            {
-                row.Selected = ids.Contains((int)row.Cells[0].Value);
-            }
-            m_Syncing = false;
         }
 
         private void SelectElementsOfRows()
@@ -212,6 +205,16 @@ namespace RevitHost
 
         private void ShowElements(ElementSet elements)
         {
+            DataGridViewRow first = SelectRows(elements);
+            if (first != null)
+            {
+                m_Grid.FirstDisplayedScrollingRowIndex = first.Index;
+            }
+        }
+
+        // Selects exactly the rows of the given elements; returns the first of them, or null.
+        private DataGridViewRow SelectRows(ElementSet elements)
+        {
             var ids = new HashSet<int>(elements.Cast<Element>().Select(e => e.Id.IntegerValue));
             m_Syncing = true;
             DataGridViewRow first = null;
@@ -224,10 +227,7 @@ namespace RevitHost
                 }
             }
             m_Syncing = false;
-            if (first != null)
-            {
-                m_Grid.FirstDisplayedScrollingRowIndex = first.Index;
-            }
+            return first;
         }
     }
 }
