@@ -847,10 +847,16 @@ namespace SelraDor.WindowsForm
             object sender,
             DataGridViewRowEventArgs e)
         {
-            // When the user starts typing in the "*" row, a fresh "*" row is appended and e.Row
-            // may be that new row. The row being edited is then the one above it, so with 3 data
-            // rows the edited row is index 3 and e.Row is index 4.
+            // .NET raises this once, when a fresh "*" row is appended below the row the user
+            // types in: e.Row is that new row and the added row the one above it (with 3 data rows
+            // the added row is index 3 and e.Row is index 4). Mono raises it first when the user
+            // enters the "*" row, e.Row being that row, so the row above is a finished one whose
+            // parameter cell holds a value; it is left. Mono's second raise is the .NET one.
             var rowIndex = (e.Row.IsNewRow == true) ? e.Row.Index - 1 : e.Row.Index;
+            if (grdFsField.Rows[rowIndex].Cells[COL_PARAM_NAME].Value != null)
+            {
+                return;
+            }
             //// 木型NAME取得
             if (grdFsField.Rows[rowIndex].Cells[COL_FIELD_NAME].Value != null)
             {
