@@ -3,12 +3,14 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using ClosedXML.Excel;
 using SelraDor.ExcelIO;
 using SelraDor.FinschedData;
 using SelraDor.RoomData;
+using SelraDor.WindowsForm;
 using Xunit;
 
 namespace SelraDor.Tests
@@ -51,11 +53,14 @@ namespace SelraDor.Tests
                     property.Cell(i + 1, 1).Value = fields[i, 0];
                     property.Cell(i + 1, 2).Value = fields[i, 1];
                 }
+                // A number as field name and as header: read as its text.
+                property.Cell(6, 1).Value = 2;
+                property.Cell(6, 2).Value = "天井仕上げ";
                 IXLWorksheet schedule = book.AddWorksheet("仕上表");
                 schedule.Cell(1, 1).InsertData(new[] {
-                    new object[] { "階", "室名", "床", "備考", "番号" },
-                    new object[] { "1FL", "事務室", "タイルカーペット", "既存", 901 },
-                    new object[] { "2FL", "倉庫", "長尺シート", "", 902 } });
+                    new object[] { "階", "室名", "床", "備考", "番号", 2 },
+                    new object[] { "1FL", "事務室", "タイルカーペット", "既存", 901, "岩綿吸音板" },
+                    new object[] { "2FL", "倉庫", "長尺シート", "", 902, "" } });
                 book.SaveAs(m_Book);
             }
             Document document = Model.Create("1FL|101|事務室|||", "2FL|201|倉庫|モルタル||");
@@ -71,6 +76,7 @@ namespace SelraDor.Tests
             Assert.Equal("長尺シート", Model.Value(Model.Room(document, 2), "床仕上げ"));
             Assert.Equal("101", Model.Value(Model.Room(document, 1), "番号"));
             Assert.Equal("倉庫", Model.Value(Model.Room(document, 2), "名前"));
+            Assert.Equal("岩綿吸音板", Model.Value(Model.Room(document, 1), "天井仕上げ"));
         }
 
         [Fact]
@@ -106,17 +112,42 @@ namespace SelraDor.Tests
         }
 
         [Fact]
+        public void ExportDialogRemovesEverySelectedField()
+        {
+            Document document = Model.Create("1FL|101|事務室|||");
+            using (var form = new FrmFsExport(new ExternalCommandData(new UIApplication(new UIDocument(document)))))
+            {
+                form.Show();
+                var list = (ListBox)form.Controls.Find("lstRevitField", true)[0];
+                var grid = (DataGridView)form.Controls.Find("grdFsField", true)[0];
+                for (int i = 1; i < list.Items.Count; i++) list.SetSelected(i, true);
+                form.btnAdd.PerformClick();
+                Assert.Equal(6, grid.Rows.Count);
+
+                // 天井仕上げ picked first, then 床仕上げ.
+                grid.ClearSelection();
+                grid.Rows[4].Selected = true;
+                grid.Rows[2].Selected = true;
+                form.btnRemove.PerformClick();
+                Assert.Equal(new[] { "レベル", "名前", "壁仕上げ" },
+                    grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => (string)r.Cells[1].Value));
+            }
+        }
+
+        [Fact]
         public void RoomsMatchOnlyOnLevelAndName()
         {
-            Document document = Model.Create("1FL|101|事務室|||", "2FL|201|事務室|||", "2FL|202|休憩室|||");
+            Document document = Model.Create("2FL||会議室|||", "1FL|101|事務室|||", "2FL|201|事務室|||", "2FL|202|休憩室|||");
             var rooms = new RoomsData(document);
             rooms.CreateMatchingList(Finsched.CreateDebugData());
 
-            Assert.Equal(new[] { true, false, false }, rooms.RoomFinscheds.Select(r => r.FsInternal != null));
+            // Sorted by number, a room with no number first.
+            Assert.Equal(new[] { "", "101", "201", "202" }, rooms.RoomFinscheds.Select(r => r.RoomElm.Number));
+            Assert.Equal(new[] { true, true, false, false }, rooms.RoomFinscheds.Select(r => r.FsInternal != null));
             Assert.False(rooms.SucceedMatching());
             Assert.True(rooms.UpdateRooms());
-            Assert.Equal("タイルカーペット", Model.Value(Model.Room(document, 1), "床仕上げ"));
-            Assert.Equal("", Model.Value(Model.Room(document, 2), "床仕上げ"));
+            Assert.Equal("タイルカーペット", Model.Value(Model.Room(document, 2), "床仕上げ"));
+            Assert.Equal("", Model.Value(Model.Room(document, 3), "床仕上げ"));
         }
 
         [Fact]

@@ -18,7 +18,7 @@ namespace SelraDor.ExcelIO
     {
         /// <summary>
         /// Maps a header column index on the internal sheet to the ID of the property whose field
-        /// name matches it; filled once per reader and never cleared.
+        /// name matches it; cleared and refilled on each read.
         /// </summary>
         private Dictionary<long, long> m_HeaderColAndPropID;
 
@@ -108,7 +108,7 @@ namespace SelraDor.ExcelIO
                 // list even if more rows follow.
                 for (long row = startRow; row <= adjSheet.Rows.Count; ++row)
                 {
-                    if (string.IsNullOrEmpty((string)adjSheet.Cells[row, startCol].Value2))
+                    if (string.IsNullOrEmpty(Convert.ToString(adjSheet.Cells[row, startCol].Value2)))
                     {
                         break;
                     }
@@ -117,8 +117,8 @@ namespace SelraDor.ExcelIO
                     // IDs are 1-based and follow row order, e.g. the third field read gets ID 3;
                     // data values are keyed by this ID.
                     fsProperty.ID = iRow;
-                    fsProperty.FieldName = (string)adjSheet.Cells[row, startCol].Value2;
-                    fsProperty.ParamName = (string)adjSheet.Cells[row, startCol + 1].Value2; 
+                    fsProperty.FieldName = Convert.ToString(adjSheet.Cells[row, startCol].Value2);
+                    fsProperty.ParamName = Convert.ToString(adjSheet.Cells[row, startCol + 1].Value2); 
                     fsProperty.ParamType = FsProperty.ParamTypes.fix;
                     if (string.IsNullOrEmpty(fsProperty.ParamName))
                     {
@@ -150,6 +150,7 @@ namespace SelraDor.ExcelIO
                 adjSheet.Activate();
 
                 // ヘッダ列と項目IDの関係性を抽出
+                m_HeaderColAndPropID.Clear();
                 SetHeaderColAndPropID(adjSheet, startRow, startCol, props, ref m_HeaderColAndPropID);
 
                 // Data rows start one below the header row, e.g. header on row 1 means data from
@@ -210,7 +211,7 @@ namespace SelraDor.ExcelIO
                 {
                     for (long col = startCol; col <= iEndCol; ++col)
                     {
-                        string strHeader = objSheet.Cells[headerRow, col].Value2;
+                        string strHeader = Convert.ToString(objSheet.Cells[headerRow, col].Value2);
                         if (strHeader == fsProp.FieldName && !HeaderColAndPropID.ContainsKey(col))
                         {
                             HeaderColAndPropID.Add(col, fsProp.ID);

@@ -434,23 +434,28 @@ namespace SelraDor.RoomData
         {
             if (room1 == null || room2 == null)
             {
-                // With null rooms or empty numbers this returns -1 no matter the argument order.
-                // That breaks the symmetry List.Sort expects, so those rooms end up in an
-                // undefined position.
+                // With null rooms this returns -1 no matter the argument order.
                 return -1;
             }
 
             if (string.IsNullOrEmpty(room1.Number) || string.IsNullOrEmpty(room2.Number))
             {
-                return -1;
+                // Rooms with no number come first.
+                return string.CompareOrdinal(room1.Number, room2.Number);
             }
 
             long number1, number2;
-            if (long.TryParse(room1.Number, out number1) && long.TryParse(room2.Number, out number2))
+            bool isNumber1 = long.TryParse(room1.Number, out number1);
+            bool isNumber2 = long.TryParse(room2.Number, out number2);
+            if (isNumber1 && isNumber2)
             {
-                // Numbers compare as numbers only when both parse, so "9" comes before "10". Mixed
-                // pairs fall back to ordinal comparison, where "10" comes before "9".
+                // Numbers compare as numbers, so "9" comes before "10". They come before room
+                // numbers such as "1A", which compare ordinally among themselves.
                 return number1.CompareTo(number2);
+            }
+            if (isNumber1 != isNumber2)
+            {
+                return isNumber1 ? -1 : 1;
             }
             return string.CompareOrdinal(room1.Number, room2.Number);
         }

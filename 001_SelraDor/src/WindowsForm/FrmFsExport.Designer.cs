@@ -255,14 +255,14 @@ namespace SelraDor.WindowsForm
             // 
             this.saveFileDlg.DefaultExt = "xlsx";
             this.saveFileDlg.FileName = "仕上表";
-            this.saveFileDlg.Filter = "Excelブック(*.xlsx)|*.xlsx|すべてのファイル(*.*)|*.*\";";
+            this.saveFileDlg.Filter = "Excelブック(*.xlsx)|*.xlsx|すべてのファイル(*.*)|*.*";
             this.saveFileDlg.Title = "仕上表出力";
             // 
             // openFileDlg
             // 
             this.openFileDlg.DefaultExt = "csv";
             this.openFileDlg.FileName = "仕上表";
-            this.openFileDlg.Filter = "CSV(カンマ区切り)(*.csv)|*.csv|すべてのファイル(*.*)|*.*\";";
+            this.openFileDlg.Filter = "CSV(カンマ区切り)(*.csv)|*.csv|すべてのファイル(*.*)|*.*";
             this.openFileDlg.Title = "出力フィールド読込";
             // 
             // colOutputName

@@ -418,7 +418,8 @@ namespace SelraDor.WindowsForm
             GetGridFsProperty();
 
             //// データグリッドビューのすべてに何か表示されてるパラメータの分だけ
-            foreach (DataGridViewRow row in grdFsField.SelectedRows)
+            // Last row first, so each removal leaves the indexes still to come in place.
+            foreach (DataGridViewRow row in grdFsField.SelectedRows.Cast<DataGridViewRow>().OrderByDescending(r => r.Index))
             {
                 //// 該当行のインデックスを取得
                 int index = row.Index;
