@@ -32,7 +32,7 @@ namespace CaldeTra
             //Revitから専用メニューを削除する
             else if (arg[0].Contains("1"))
             {
-                DeleteAddInManifest();
+                if (!DeleteAddInManifest()) return -1;
             }
             else
             {
@@ -57,7 +57,11 @@ namespace CaldeTra
             }
             else if (ret == System.Windows.Forms.DialogResult.No)
             {
-                DeleteAddInManifest();
+                if (!DeleteAddInManifest())
+                {
+                    MessageBox.Show("メニュー削除に失敗しました");
+                    return;
+                }
             }
             else
             {
@@ -77,11 +81,8 @@ namespace CaldeTra
             RevitAddInManifest AddInManifest = new RevitAddInManifest();
 
             FileInfo myDllFile = null;
-            // A relative DLLNAME resolves against the current working directory, not the
-            // installer's own folder, so an empty path only works when run from the folder holding
-            // the library.
             if (string.IsNullOrEmpty(DllPath))  //引数に指定されなかった場合は同じフォルダから読み込む
-                myDllFile = new FileInfo(Resources.DLLNAME);
+                myDllFile = new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Resources.DLLNAME));
             else
                 myDllFile = new FileInfo(DllPath);
 
@@ -132,7 +133,7 @@ namespace CaldeTra
         //************************************************************
         //  既存Manifestを削除
         //************************************************************
-        static void DeleteAddInManifest()
+        static bool DeleteAddInManifest()
         {
             String del_manifest_path;
             foreach (RevitProduct product in RevitProductUtility.GetAllInstalledRevitProducts())
@@ -148,12 +149,12 @@ namespace CaldeTra
                     
                     try
                     {
-                        // A failed delete is ignored, so exit code 0 and the completion message
-                        // appear even when the manifest remains.
                         File.Delete(del_manifest_path);
                     }
                     catch
                     {
+                        // The manifest remains; the caller reports the failure.
+                        return false;
                     }
 
                     break;
@@ -163,7 +164,7 @@ namespace CaldeTra
 
             }
 
-
+            return true;
         }
 
 
